@@ -49,24 +49,32 @@ namespace WPFDemo
 
       string port1 = cboPort.Text;
       string payload = "";
-      // The baud rate and 8N1 framing must match what the pad expects on its serial line.
-      port = new SerialPort(port1, 115200, Parity.None, 8, StopBits.One);
-      payload = makePayload();
-
-      // makePayload returns the literal "Error" when the button number or first key is missing,
-      // and nothing is sent in that case.
-      if(payload != "Error")
+      try
       {
-        SoundPlayer sound = new SoundPlayer(@Properties.Resources.Duck);
+        // The baud rate and 8N1 framing must match what the pad expects on its serial line.
+        port = new SerialPort(port1, 115200, Parity.None, 8, StopBits.One);
+        payload = makePayload();
 
-        sound.Play();
-        sound.Play();
-        // The port is opened only for this one write and closed again, so each click reopens it.
-        port.Open();
-        port.Write(payload);
-        port.Close();
+        // makePayload returns the literal "Error" when the button number or first key is missing,
+        // and nothing is sent in that case.
+        if(payload != "Error")
+        {
+          SoundPlayer sound = new SoundPlayer(@Properties.Resources.Duck);
+
+          sound.Play();
+          sound.Play();
+          // The port is opened only for this one write and closed again, so each click reopens it.
+          port.Open();
+          port.Write(payload);
+          port.Close();
 
 
+        }
+      }
+      catch (System.Exception ex)
+      {
+        // A missing, busy or unchosen port is reported instead of ending the program.
+        MessageBox.Show(ex.Message);
       }
       
     }
