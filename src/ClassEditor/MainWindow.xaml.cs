@@ -166,7 +166,9 @@ namespace WpfDemo
                 }
             }
             catch (Exception ex)
-            { }
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
         }
         private void btnLoad_Click(object sender, RoutedEventArgs e)
         {
@@ -179,8 +181,8 @@ namespace WpfDemo
                 System.Windows.Forms.DialogResult result = fileDlg.ShowDialog();
                 if (result == System.Windows.Forms.DialogResult.OK)
                 {
-                    txtFilePath.Text = fileDlg.FileName;
-                    // Reads from the file the dialog returned, which also becomes the shown path.
+                    // Reads from the file the dialog returned, which becomes the shown path once
+                    // it has been read.
                     using (FileStream fs = File.OpenRead(fileDlg.FileName))
                     {
                         XmlSerializer ser = new XmlSerializer(typeof(MyClass));
@@ -188,6 +190,7 @@ namespace WpfDemo
                         // it.
                         _myClassInfo = ser.Deserialize(fs) as MyClass;
                         this.DataContext = _myClassInfo;
+                        txtFilePath.Text = fileDlg.FileName;
                         // Shows the first tab of each list after loading.
                         tabStudents.SelectedIndex = 0;
                         tabTeachers.SelectedIndex = 0;
@@ -195,7 +198,9 @@ namespace WpfDemo
                 }
             }
             catch (Exception ex)
-            { }
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
         }
         #endregion
 
