@@ -140,7 +140,6 @@ namespace WpfDemo
                     settings.NewLineOnAttributes = true;
                     settings.Indent = true;
                     settings.ConformanceLevel = ConformanceLevel.Document;
-                    XmlWriterSettings xws = settings;
                     XmlSerializerNamespaces xsn = new XmlSerializerNamespaces();
                     // An empty prefix and namespace stop the serializer from adding xsi and xsd
                     // declarations to the root.
@@ -149,7 +148,7 @@ namespace WpfDemo
                     // bytes.
                     using (FileStream fs = new FileStream(filePath, FileMode.Create))
                     {
-                        using (XmlWriter writer = XmlWriter.Create(fs, xws))
+                        using (XmlWriter writer = XmlWriter.Create(fs, settings))
                         {
                             // Must come before Serialize. WriteRaw emits this text verbatim at the
                             // start of the document.
