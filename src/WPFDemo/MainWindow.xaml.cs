@@ -47,12 +47,12 @@ namespace WPFDemo
     {
       
 
-      string port1 = cboPort.Text;
+      string portName = cboPort.Text;
       string payload = "";
       try
       {
         // The baud rate and 8N1 framing must match what the pad expects on its serial line.
-        port = new SerialPort(port1, 115200, Parity.None, 8, StopBits.One);
+        port = new SerialPort(portName, 115200, Parity.None, 8, StopBits.One);
         payload = makePayload();
 
         // makePayload returns the literal "Error" when the button number or first key is missing,
