@@ -59,7 +59,7 @@ namespace WPFDemo
         // and nothing is sent in that case.
         if(payload != "Error")
         {
-          SoundPlayer sound = new SoundPlayer(@Properties.Resources.Duck);
+          SoundPlayer sound = new SoundPlayer(Properties.Resources.Duck);
 
           sound.Play();
           sound.Play();
